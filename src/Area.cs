@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public enum Area
+{
+    Top, Left, Right, Normal, CornerLeft, CornerRight, None
+};

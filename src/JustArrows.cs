@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+
+public class JustArrows : MonoBehaviour {
+
+    public GameObject[] Arrows;
+
+
+	void Start ()
+    {
+        StartCoroutine(ArrowsLoading());
+
+	}
+
+    IEnumerator ArrowsLoading()
+    {
+       yield return new WaitForSeconds(0.1f);
+
+        Arrows[0].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+        Arrows[1].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+        Arrows[2].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+
+        Arrows[3].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+
+        Arrows[4].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+
+        Arrows[5].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+        Arrows[6].SetActive(true);
+        yield return new WaitForSeconds(0.1f);
+
+        for (int i = 1; i < Arrows.Length; i++)
+        {
+            Arrows[i].SetActive(false);
+        }
+
+        StartCoroutine(ArrowsLoading());
+
+    }
+
+	
+}

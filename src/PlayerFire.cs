@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+public class PlayerFire : MonoBehaviour
+{
+    public float fireStrength = 500.0F;
+    public Color nextColor = Color.red;
+    
+}

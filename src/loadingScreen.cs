@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+public class loadingScreen : MonoBehaviour {
+
+	public GameObject[] Arrows;
+	public Canvas CanvasGO;
+	public bool NoCanvasChange;
+	// Use this for initialization
+	void Start () {
+			if (NoCanvasChange == false) {
+				CanvasGO.GetComponent <Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
+			}
+		StartCoroutine (ArrowsLoading());
+	}
+	
+	IEnumerator ArrowsLoading() {
+		yield return new WaitForSeconds(0.1f);
+		Arrows[0].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		Arrows[1].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		Arrows [2].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		Arrows [3].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		Arrows [4].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		Arrows [5].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		Arrows [6].SetActive (true);
+		yield return new WaitForSeconds(0.1f);
+		
+		for (int i = 1; i < Arrows.Length; i++) {
+			Arrows[i].SetActive (false);
+		}
+		StartCoroutine (ArrowsLoading());
+
+		
+	}
+}
