@@ -1,12 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class AndroidID : MonoBehaviour {
 
+	public string ServerAddress = "http://203.0.113.10";
 	public bool FullVersionBool;
 	public GameObject FullVersionGO;
 
@@ -41,7 +41,7 @@ public class AndroidID : MonoBehaviour {
 				WWWForm form = new WWWForm ();
 				form.AddField ("DeviceID", android_id);
 				form.AddField ("GameProgress", PlayerProgress);
-				WWW w = new WWW ("http://203.0.113.10/UpdateBSS.php", form);
+				WWW w = new WWW (ServerAddress + "/UpdateBSS.php", form);
 				StartCoroutine (Update (w));
 				Debug.Log ("UpdateTable");
 			
@@ -65,7 +65,7 @@ public class AndroidID : MonoBehaviour {
 			WWWForm form = new WWWForm ();
 			form.AddField ("DeviceID", android_id);
 			form.AddField ("GameProgress", PlayerProgress);
-			WWW w = new WWW ("http://203.0.113.10/InsertBSS.php", form);
+			WWW w = new WWW (ServerAddress + "/InsertBSS.php", form);
 			StartCoroutine (Register (w));
 		
 		}
@@ -96,7 +96,7 @@ public class AndroidID : MonoBehaviour {
 					WWWForm form2 = new WWWForm ();
 					form2.AddField ("DeviceID", android_id);
 
-					WWW w2 = new WWW ("http://203.0.113.10/DownloadBSS.php", form2);
+					WWW w2 = new WWW (ServerAddress + "/DownloadBSS.php", form2);
 					StartCoroutine (DownloadFunc (w2));
 					Debug.Log ("Downloading");
 				}
@@ -196,7 +196,7 @@ public class AndroidID : MonoBehaviour {
 					WWWForm form1 = new WWWForm ();
 					form1.AddField ("DeviceID", android_id);
 					form1.AddField ("GameProgress", PlayerProgress);
-					WWW w1 = new WWW ("http://203.0.113.10/UpdateBSS.php", form1);
+					WWW w1 = new WWW (ServerAddress + "/UpdateBSS.php", form1);
 					StartCoroutine (Update (w1));
 
 					Debug.Log ("UpdateTable");

@@ -16,5 +16,7 @@ public class FanSoundGO : MonoBehaviour {
 
 	public void BooSoundFunc()
 	{
+		this.gameObject.GetComponent<AudioSource>().clip = Boo;
+		this.gameObject.GetComponent<AudioSource>().Play();
 	}
 }

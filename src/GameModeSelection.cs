@@ -48,7 +48,7 @@ public class GameModeSelection : MonoBehaviour
 			}
 
 			// Indices 0-3 use weather 0 and are open. Indices 4-7 use weather 1 and show the lock
-			// while EXP is at most 15000. Indices 8 and up use weather 0 and show the lock up to
+			// while EXP is below 15000. Indices 8 and up use weather 0 and show the lock below
 			// 25000.
 			if(LocationInt <= 3)
 			{
@@ -59,7 +59,7 @@ public class GameModeSelection : MonoBehaviour
 			if(LocationInt > 3 && LocationInt <= 7)
 			{
 				ObscuredPrefs.SetInt("Weather",1);
-				if(CurrentEXP <= 15000)
+				if(CurrentEXP < 15000)
 				{
 					LocationUnlockGO.SetActive(true);
 					UnlockedText.text = "Unlocked with 15.000 EXP";
@@ -74,7 +74,7 @@ public class GameModeSelection : MonoBehaviour
 			if(LocationInt > 7)
 			{
 				ObscuredPrefs.SetInt("Weather",0);
-				if(CurrentEXP <= 25000)
+				if(CurrentEXP < 25000)
 				{
 					LocationUnlockGO.SetActive(true);
 					UnlockedText.text = "Unlocked with 25.000 EXP";
@@ -111,7 +111,7 @@ public class GameModeSelection : MonoBehaviour
 		if(LocationInt > 3 && LocationInt <= 7)
 		{
 			ObscuredPrefs.SetInt("Weather",1);
-			if(CurrentEXP <= 15000)
+			if(CurrentEXP < 15000)
 			{
 				LocationUnlockGO.SetActive(true);
 				UnlockedText.text = "Unlocked with 15.000 EXP";
@@ -126,7 +126,7 @@ public class GameModeSelection : MonoBehaviour
 		if(LocationInt > 7)
 		{
 			ObscuredPrefs.SetInt("Weather",0);
-			if(CurrentEXP <= 25000)
+			if(CurrentEXP < 25000)
 			{
 				LocationUnlockGO.SetActive(true);
 				UnlockedText.text = "Unlocked with 25.000 EXP";

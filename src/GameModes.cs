@@ -63,8 +63,8 @@ public class GameModes : MonoBehaviour
 				Level_Text.text = TargetScoreStage.ToString();
 				// Shows the saved score rather than a computed target.
 				ScoreText.text = ObscuredPrefs.GetInt("TargetSafedScore").ToString();
-				// Works out to 700*stage², formatted without decimals, so stage 3 gives 6300.
-				Next_Score_Text.text = (350f*TargetScoreStage*10/5*TargetScoreStage).ToString("0");
+				// Works out to 600*stage², formatted without decimals, so stage 3 gives 5400.
+				Next_Score_Text.text = (300f*TargetScoreStage*10/5*TargetScoreStage).ToString("0");
 			}
 			else
 			{

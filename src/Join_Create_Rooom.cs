@@ -1,7 +1,6 @@
 using GooglePlayGames.BasicApi.Multiplayer;
 using System.Linq;
 using UnityEngine;
-using GooglePlayGames.Native.PInvoke;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
 

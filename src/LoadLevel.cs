@@ -88,7 +88,7 @@ public class LoadLevel : MonoBehaviour
 
         if (CommercialBool)
         {
-            CommercialGO.GetComponent<MyFullscreen>().ShowFullScreenVideo();
+            CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
         }
 
         StartCoroutine("StartLoading", LevelName);

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.Nearby;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.UI;
 

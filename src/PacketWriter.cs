@@ -92,9 +92,9 @@ public class PacketWriter
 
     public void Write(string value)
     {
-        // The prefix counts UTF-16 characters, not UTF-8 bytes, so "é" gets prefix 1 followed by
-        // two bytes.
-        writer.Write((uint)value.Length);
-        writer.Write(Encoding.UTF8.GetBytes(value));
+        // The prefix counts UTF-8 bytes, so "é" gets prefix 2 followed by two bytes.
+        byte[] bytes = Encoding.UTF8.GetBytes(value);
+        writer.Write((uint)bytes.Length);
+        writer.Write(bytes);
     }
 }

@@ -311,6 +311,8 @@ public class ShootScript : MonoBehaviour {
 		PlayerAnimC.Play("soccer_pass");
 		
 		GetComponent<ObsticlesScript>().CreateObsticle2();
+
+		WindGO.GetComponent<WindScript>().ChangeDircetions();
 	}
 
 	public void StartNewBallDelay(){

@@ -386,7 +386,7 @@ public class StartScript : MonoBehaviour
                 MultiPlayer = Multi;
                 MultiPlayerText.text = "x" + MultiPlayer.ToString();
 
-                int Counter = ObscuredPrefs.GetInt("MultiplierCounter");
+                int Counter = ObscuredPrefs.GetInt("TargetSafeMultiplierCounter");
                 MultiplierCounter = Counter;
 
                 for (int i = 0; i < MultiPlayerProgress.Length; i++)

@@ -36,8 +36,8 @@ public class SuperBall : MonoBehaviour {
 	
 	//The Create function creates all PlayerPrefs for the current selected ball.
 	public void CreateBall(){
-		// Only name, texture, precision and speed are saved, plus the three flags below. Price,
-		// Experience, the multiplier, time, wind-breaker and colour fields are not written here.
+		// Name, texture, precision and speed are saved, plus the flags below. Price, Experience,
+		// the multiplier value and colour fields are not written here.
 		ObscuredPrefs.SetString("BallName", BallName);
 		ObscuredPrefs.SetString("BallTextureName", TextureName);
 		ObscuredPrefs.SetInt("BallPrezission", Prezission);
@@ -61,6 +61,24 @@ public class SuperBall : MonoBehaviour {
 			ObscuredPrefs.SetInt("DoubleGold", 1);
 		}else{
 			ObscuredPrefs.SetInt("DoubleGold", 0);
+		}
+
+		if(MultiplierBool == true){
+			ObscuredPrefs.SetInt("BallMultiplier", 1);
+		}else{
+			ObscuredPrefs.SetInt("BallMultiplier", 0);
+		}
+
+		if(TimeBallBool == true){
+			ObscuredPrefs.SetInt("BallExtraTime", 1);
+		}else{
+			ObscuredPrefs.SetInt("BallExtraTime", 0);
+		}
+
+		if(WindBreaker == true){
+			ObscuredPrefs.SetInt("WindBreaker", 1);
+		}else{
+			ObscuredPrefs.SetInt("WindBreaker", 0);
 		}
 
 

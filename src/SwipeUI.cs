@@ -179,12 +179,12 @@ public class SwipeUI : MonoBehaviour {
 
 
 						if(SwipeCounter == 1){
-							UIAnim.Play("Swipe2_3");
+							UIAnim.Play("Swipe1_2");
 							MultiPlayerGO.GetComponent<MultiPlayer_Modes>().Game_Mode_Right();
 						}
 
 						if(SwipeCounter == 2){
-							UIAnim.Play("Swipe1_2");
+							UIAnim.Play("Swipe2_3");
 							MultiPlayerGO.GetComponent<MultiPlayer_Modes>().Game_Mode_Right();
 						}
 

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class TotalStatsWindow : MonoBehaviour
 {
-    public PlayerSelection PlayerSelectionScript;
+    public Your_Player_Ingame PlayerSelectionScript;
     public Text AccuracyText;
     public Text PowerText;
     public int ClothInt;

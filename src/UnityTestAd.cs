@@ -137,7 +137,7 @@ public class UnityTestAd : MonoBehaviour {
 						int currentGold = ObscuredPrefs.GetInt("Gold");
 
 						// Roll in [0, 3000): below 2250 (75%) adds 25 gold, and the remaining 25%
-						// adds 75.
+						// adds 50.
 						float getPercentProc = Random.Range(0f, 3000f);
 						
 						if (getPercentProc < 2250f) {
@@ -146,7 +146,7 @@ public class UnityTestAd : MonoBehaviour {
 						}
 
 						if (getPercentProc >= 2250f) {
-							currentGold = currentGold + 75;
+							currentGold = currentGold + 50;
 							VideoCommercialThankYouGoldText.text = "50";
 						}
 

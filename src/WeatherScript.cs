@@ -36,7 +36,7 @@ public class WeatherScript : MonoBehaviour {
 		int gameTargetStage = ObscuredPrefs.GetInt("TargetScoreStage");
 
 		// GameMode 100 forces day. In GameMode 2, stages 50-69 force night, and stages below 50 or
-		// above 70 force day. Stage 70 exactly keeps the saved Weather value.
+		// from 70 on force day.
 		if (GameMode == 100) {
 			WEATHER = 0;
 		}
@@ -49,7 +49,7 @@ public class WeatherScript : MonoBehaviour {
 			WEATHER = 0;
 		}
 
-		if (GameMode == 2 && gameTargetStage > 70) {
+		if (GameMode == 2 && gameTargetStage >= 70) {
 			WEATHER = 0;
 		}
 

@@ -16,6 +16,7 @@ public class Your_Player_Ingame : MonoBehaviour {
 		else {
 			AllAvaibleChars[0].SetActive(true);
 		}
+		NewPlayer_Int = CurrentNumber <= 1 ? CurrentNumber : 0;
 	}
 	
 

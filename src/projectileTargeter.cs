@@ -91,7 +91,7 @@ public class projectileTargeter : MonoBehaviour
         for (var i = 0; i < 150; i++)
         {
             float timeDelta = 0.011f * i;
-            Vector3 position = ProjectileHelper.ComputePositionAtTimeAhead(relativePosition, relativeVelocity, gravity, timeDelta);
+            Vector3 position = ComputePositionAtTimeAhead(relativePosition, relativeVelocity, gravity, timeDelta);
             this.trajectoryPoints[i] = position; // save for later use
             if (i > 1)
             {
@@ -140,7 +140,7 @@ public class projectileTargeter : MonoBehaviour
             for (var i = 0; i < 150; i++)
             {
                 float timeDelta = 0.011f * i;
-                Vector3 position = ProjectileHelper.ComputePositionAtTimeAhead(relativePosition, relativeVelocity, gravity, timeDelta);
+                Vector3 position = ComputePositionAtTimeAhead(relativePosition, relativeVelocity, gravity, timeDelta);
                 this.trajectoryPoints[i] = position; // save for later use
                 if (i > 1)
                 {
@@ -291,7 +291,7 @@ public class projectileTargeter : MonoBehaviour
             Vector3 relativePosition = this.transform.position;
 
             float timeDelta = 0.011f * i;
-            Vector3 position = ProjectileHelper.ComputePositionAtTimeAhead(relativePosition, relativeVelocity, gravity, timeDelta);
+            Vector3 position = ComputePositionAtTimeAhead(relativePosition, relativeVelocity, gravity, timeDelta);
             this.trajectoryPoints[i] = position; // save for later use
             if (i > 1)
             {

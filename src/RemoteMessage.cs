@@ -1,0 +1,4 @@
+public enum RemoteMessage : byte
+{
+    Invalid
+}

@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts with its own empty PlayerPrefs file and the default settings.</summary>
+public abstract class GameTest : IDisposable
+{
+    readonly string prefs = Path.GetTempFileName();
+
+    protected GameTest()
+    {
+        File.Delete(prefs);
+        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+        Environment.SetEnvironmentVariable("UNITY_INTERNET", null);
+        Environment.SetEnvironmentVariable("PLAYGAMES_USER", "alice");
+        Engine.Reset();
+    }
+
+    public void Dispose() { File.Delete(prefs); }
+
+    protected static GameObject Find(string name) { return Engine.FindAny(name); }
+
+    protected static string Get(string name, string member) { return Commands.Get(name, member); }
+}
