@@ -165,7 +165,7 @@ namespace Host
                     default: Console.WriteLine("unknown command: " + w[0]); break;
                 }
             }
-            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException)
+            catch (Exception e)
             {
                 Console.WriteLine("error: " + e.Message);
             }

@@ -8,6 +8,8 @@ namespace Host
         public static void Register()
         {
             Engine.RegisterScene("Splash", Splash);
+            Engine.RegisterScene("MainMenu", MainMenu);
+            Engine.RegisterScene("SelectionScene", SelectionScene);
         }
 
         static void Splash()

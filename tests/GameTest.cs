@@ -26,3 +26,11 @@ public abstract class GameTest : IDisposable
 
     protected static string Get(string name, string member) { return Commands.Get(name, member); }
 }
+
+public static class Scene
+{
+    public static string Text(string name) { return Engine.FindAny(name).GetComponent<UnityEngine.UI.Text>().text; }
+    public static bool Active(string name) { GameObject go = Engine.FindAny(name); return go != null && go.activeInHierarchy; }
+    public static string Sound(string name) { AudioClip clip = Engine.FindAny(name).GetComponent<AudioSource>().lastPlayed; return clip ? clip.name : null; }
+    public static T Script<T>(string name) { return Engine.FindAny(name).GetComponent<T>(); }
+}
