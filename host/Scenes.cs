@@ -10,6 +10,8 @@ namespace Host
             Engine.RegisterScene("Splash", Splash);
             Engine.RegisterScene("MainMenu", MainMenu);
             Engine.RegisterScene("SelectionScene", SelectionScene);
+            Engine.RegisterScene("Tutorial", Tutorial);
+            Engine.RegisterScene("Level1", () => Level1());
         }
 
         static void Splash()

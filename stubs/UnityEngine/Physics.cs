@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's physics, plain: rigidbodies under gravity, axis-aligned box colliders, trigger messages, raycasts. No collision response.
+// Stand-in for UnityEngine's physics, plain: rigidbodies under gravity that stop dead at a static solid collider, axis-aligned box colliders, trigger messages, raycasts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,13 +69,16 @@ namespace UnityEngine
         internal static void Step()
         {
             float dt = Time.deltaTime;
+            List<Collider> all = Colliders();
+            List<Collider> solids = all.Where(c => !c.isTrigger && !c.attachedRigidbody).ToList();
             foreach (Rigidbody rb in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
             {
                 if (rb.isKinematic || rb.destroyed) continue;
+                Vector3 before = rb.transform.position;
                 rb.velocity += gravity * dt;
                 rb.transform.position += rb.velocity * dt;
+                if (solids.Any(s => rb.gameObject.GetComponents<Collider>().Any(c => c.Live && Overlap(c, s)))) { rb.transform.position = before; rb.velocity = Vector3.zero; }
             }
-            List<Collider> all = Colliders();
             var now = new HashSet<(Collider, Collider)>();
             foreach (Collider a in all.Where(c => c.attachedRigidbody))
                 foreach (Collider b in all)
