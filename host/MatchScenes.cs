@@ -162,7 +162,7 @@ namespace Host
             // The spawn holds the players and the ball; the ball flies towards -z.
             p.Spawn = Build.Make("Spawn", Vector3.zero);
             RandomSpawnPosition spawn = p.Spawn.Add<RandomSpawnPosition>();
-            spawn.SpawnPoints = new[] { new Vector3(0, 0, 0), new Vector3(-1, 0, 2), new Vector3(1.5f, 0, 5), new Vector3(0, 0, 8) }
+            spawn.SpawnPoints = new[] { new Vector3(0, 0, 0), new Vector3(-1, 0, 1), new Vector3(1, 0, 2) }.Take(tutorial ? 1 : 3)
                 .Select((v, i) => Build.Make("SpawnPoint" + i, v)).ToArray();
             p.Players = new[] { Player("Player1", p.Spawn, p.Logic, !tutorial), Player("Player2", p.Spawn, p.Logic, false) };
             if (tutorial) p.Players[0].SetActive(true);
@@ -179,7 +179,7 @@ namespace Host
             visualBall.Mesh("Ball");
 
             // The keeper: IK, animations, and hands that slow the ball.
-            p.Keeper = Build.Make("GoalKeeper", new Vector3(0, 0.022f, -10f));
+            p.Keeper = Build.Make("GoalKeeper", new Vector3(-1.05f, 0.022f, -10f));
             p.Keeper.Add<Animator>();
             p.Keeper.Add<BipedIK>().enabled = false;
             p.Keeper.Single("Save");
@@ -189,7 +189,7 @@ namespace Host
                 GameObject hand = Build.Make(side + "Hand", new Vector3(side == "Left" ? 0.5f : -0.5f, 1.3f, -10f), p.Keeper);
                 hand.Box(new Vector3(0.25f, 0.25f, 0.25f), true);
                 SlowDownGoalKeeper slow = hand.Add<SlowDownGoalKeeper>();
-                slow.StrengthSlowDownF = 1.2f;
+                slow.StrengthSlowDownF = 1f;
                 slow.PlayerGO = p.Keeper;
                 slow.Single = p.Keeper.GetComponent<PlaySingleSound>();
                 if (side == "Left") hands.LeftHand = hand.transform; else hands.RightHand = hand.transform;
@@ -296,7 +296,7 @@ namespace Host
             sh.WindGO = wind;
             sh.CamGO = p.IngameCam;
             sh.SwipeBonusSpeed = 10f;
-            sh.SwipeBonusHeight = 16f;
+            sh.SwipeBonusHeight = 18f;
             sh.ParticleGO = Build.Make("KickParticle", p.Spawn, false);
             sh.ParticleGO.Add<ParticleSystem>();
             sh.TargetGO2 = goalCenter;
@@ -341,7 +341,7 @@ namespace Host
         {
             Pitch p = BuildPitch(true);
             p.Movable.GetComponent<ExtraBonus>().TutorialBool = true;
-            p.Movable.transform.position = new Vector3(0, 1.2f, -10.1f);
+            p.Movable.transform.position = new Vector3(0.5f, 0.9f, -10.1f);
             TutorialScript t = Build.Make("TutorialLogic", p.Canvas).Add<TutorialScript>();
             t.gameObject.Sound();
             t.MainScriptsGO = p.Logic;
