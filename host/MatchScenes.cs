@@ -449,7 +449,7 @@ namespace Host
             blizzard.gameObject.Sound();
             blizzard.LightningBoltSound = Build.Clip("LightningBolt");
             reziseSceene resize = p.MainCam.Add<reziseSceene>();
-            resize.SetUpX = 9f;
+            resize.SetUpX = 10f;
             resize.SetUpY = 16f;
             Trajectory preview = Build.Make("TrajectoryBall", new Vector3(6, 0.11f, 0)).Add<Trajectory>();
             preview.gameObject.Add<Rigidbody>().isKinematic = true;
