@@ -85,7 +85,7 @@ namespace Host
             return com;
         }
 
-        static void MainMenu()
+        public static void MainMenu()
         {
             GameObject canvas = Build.Make("Canvas");
             canvas.Add<Canvas>();
@@ -232,6 +232,13 @@ namespace Host
             paper.Add<PaperAnimation>().SecondGO = Build.Make("SecondPaper", canvas);
             paper.GetComponent<PaperAnimation>().SecondGO.Add<Animator>().enabled = false;
             paperAnimation.Play("PaperIn");
+
+            AndroidID progress = Build.Make("Progress").Add<AndroidID>();
+            progress.ServerAddress = System.Environment.GetEnvironmentVariable("BSS_URL") ?? "http://127.0.0.1:5080";
+            progress.FullVersionGO = Picture("FullVersion", canvas, false);
+            progress.PlayerPrefStrings = new List<string> { "Gold", "Experience", "TutorialDone", "HighscoreTimeAttack", "HighscoreTargetMode",
+                "TargetScoreStage", "SuperBall3", "SuperBall4", "SuperBall5", "SuperBall6", "Cloth19Store", "NoCommercial", "MultiPlayerWins" };
+            Build.Image("Avatar", canvas).gameObject.Add<UrlScript>().G_Play_Image = Engine.FindAny("Avatar").GetComponent<Image>();
 
             Build.Make("ResetAll", canvas).Add<resetall>();
             Build.Make("Exit", canvas).Add<EXITgame>();

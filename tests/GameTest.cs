@@ -17,10 +17,11 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
         Environment.SetEnvironmentVariable("UNITY_INTERNET", null);
         Environment.SetEnvironmentVariable("PLAYGAMES_USER", "alice");
+        Environment.SetEnvironmentVariable("BSS_URL", "http://127.0.0.1:1");
         Engine.Reset();
     }
 
-    public void Dispose() { File.Delete(prefs); }
+    public virtual void Dispose() { File.Delete(prefs); }
 
     protected static GameObject Find(string name) { return Engine.FindAny(name); }
 
