@@ -18,6 +18,7 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("UNITY_INTERNET", null);
         Environment.SetEnvironmentVariable("PLAYGAMES_USER", "alice");
         Environment.SetEnvironmentVariable("BSS_URL", "http://127.0.0.1:1");
+        Environment.SetEnvironmentVariable("WEBCAM_DEVICES", null);
         Engine.Reset();
     }
 
