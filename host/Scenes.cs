@@ -12,6 +12,7 @@ namespace Host
             Engine.RegisterScene("SelectionScene", SelectionScene);
             Engine.RegisterScene("Tutorial", Tutorial);
             Engine.RegisterScene("Level1", () => Level1());
+            Engine.RegisterScene("Level2", Level2);
         }
 
         static void Splash()
