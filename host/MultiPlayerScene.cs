@@ -124,7 +124,7 @@ namespace Host
             p.MainCam.Add<SendMultiPlayerStart>().MainScripts = p.Logic;
             p.MainCam.GetComponent<Animator>().AddEvent("MultiPlayerStartCam", 2f, "Send_MultiPlayer_Start");
 
-            GameObject pot = Build.Text("PotGold", "0", canvas).gameObject;
+            GameObject pot = Build.Text("PotGold", "0", match.BigGOldGO).gameObject;
             pot.Single("Coin");
             addGold potGold = pot.Add<addGold>();
             potGold.GoldTextGO = pot;
