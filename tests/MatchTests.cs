@@ -384,10 +384,11 @@ public class MatchTests : GameTest
     public void TargetModeCarriesScoreAndMultiplierToTheNextStage()
     {
         Level(2, ("NoStartBanner", 1), ("TargetScoreStage", 3), ("TargetSafedScore", 900), ("TargetSafeMultiplier", 2), ("TargetSafeMultiplierCounter", 3));
-        Commands.Wait(3.1f);
-        Assert.Equal(900, Logic.ScoreInt);
         Assert.Equal("x2", Text("MultiplierText"));
         Assert.True(Active("ProgressArrow2") && !Active("ProgressArrow3"));
+        Commands.Wait(3.1f);
+        Assert.Equal(900, Logic.ScoreInt);
+        Assert.Equal(3, Logic.MultiplierCounter);
     }
 
     [Fact]
@@ -414,6 +415,21 @@ public class MatchTests : GameTest
         Commands.Wait(2.5f);
         Assert.Equal(videos, Engine.Output.Count(l => l.StartsWith("ad:")));
         Assert.Equal(videos == 1, Active("VideoThankYou"));
+    }
+
+    [Fact]
+    public void InGameVideoAddsTheGoldItShows()
+    {
+        Level(1);
+        var shown = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 12; i++)
+        {
+            PlayerPrefs.SetInt("Gold", 0);
+            Commands.Press("Ads", "UnityTestAd.ShowUnityVideoIngame");
+            Assert.Equal(Text("VideoThankYouGold"), PlayerPrefs.GetInt("Gold").ToString());
+            shown.Add(Text("VideoThankYouGold"));
+        }
+        Assert.Equal(new[] { "25", "50" }, shown.OrderBy(x => x));
     }
 
     [Theory]
