@@ -11,13 +11,11 @@ namespace UnityEngine
 
     public class WebCamTexture : Texture
     {
-        public string deviceName { get; private set; }
         public int requestedFPS { get; private set; }
         public bool isPlaying { get; private set; }
 
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
         {
-            this.deviceName = deviceName;
             width = requestedWidth;
             height = requestedHeight;
             this.requestedFPS = requestedFPS;

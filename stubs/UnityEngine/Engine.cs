@@ -343,11 +343,10 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
 
-        internal static void Advance() { time += deltaTime; unscaledTime += Engine.FrameTime; }
-        internal static void Reset() { time = 0; unscaledTime = 0; timeScale = 1f; }
+        internal static void Advance() { time += deltaTime; }
+        internal static void Reset() { time = 0; timeScale = 1f; }
     }
 
     public static class Debug

@@ -44,9 +44,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform { get { return collider ? collider.transform : null; } }
     }
 
     public struct LayerMask
@@ -114,7 +111,7 @@ namespace UnityEngine
                 if (t >= 0 && t <= maxDistance && t < best)
                 {
                     best = t;
-                    hitInfo = new RaycastHit { collider = c, distance = t, point = origin + d * t };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return best != float.MaxValue;
