@@ -238,7 +238,8 @@ namespace Host
             progress.FullVersionGO = Picture("FullVersion", canvas, false);
             progress.PlayerPrefStrings = new List<string> { "Gold", "Experience", "TutorialDone", "HighscoreTimeAttack", "HighscoreTargetMode",
                 "TargetScoreStage", "SuperBall3", "SuperBall4", "SuperBall5", "SuperBall6", "Cloth19Store", "NoCommercial", "MultiPlayerWins" };
-            Build.Image("Avatar", canvas).gameObject.Add<UrlScript>().G_Play_Image = Engine.FindAny("Avatar").GetComponent<Image>();
+            Image avatar = Build.Image("Avatar", canvas);
+            avatar.gameObject.Add<UrlScript>().G_Play_Image = avatar;
 
             Build.Make("ResetAll", canvas).Add<resetall>();
             Build.Make("Exit", canvas).Add<EXITgame>();

@@ -74,7 +74,8 @@ namespace UnityEngine
                 Vector3 before = rb.transform.position;
                 rb.velocity += gravity * dt;
                 rb.transform.position += rb.velocity * dt;
-                if (solids.Any(s => rb.gameObject.GetComponents<Collider>().Any(c => c.Live && Overlap(c, s)))) { rb.transform.position = before; rb.velocity = Vector3.zero; }
+                Collider[] own = rb.gameObject.GetComponents<Collider>();
+                if (own.Any(c => c.Live && solids.Any(s => Overlap(c, s)))) { rb.transform.position = before; rb.velocity = Vector3.zero; }
             }
             var now = new HashSet<(Collider, Collider)>();
             foreach (Collider a in all.Where(c => c.attachedRigidbody))
