@@ -101,7 +101,6 @@ namespace UnityEngine
         public static GameObject Find(string name) { return Engine.Find(name); }
 
         public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false); }
-        public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value, true); }
     }
 
     public class Component : Object
