@@ -141,6 +141,8 @@ namespace Host
 
         public static void Quit() { Engine.Quit(); }
 
+        public static void Pause() { Engine.Pause(true); }
+
         /// <summary>Runs one typed command; returns false when the game should stop.</summary>
         public static bool Run(string line)
         {
@@ -161,6 +163,7 @@ namespace Host
                     case "scene": Scene(w[1]); break;
                     case "peer": Peer(w[1], string.Join(" ", w.Skip(2))); break;
                     case "ad": Ad(w[1]); break;
+                    case "pause": Pause(); break;
                     case "quit": Quit(); break;
                     default: Console.WriteLine("unknown command: " + w[0]); break;
                 }

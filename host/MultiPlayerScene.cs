@@ -129,6 +129,13 @@ namespace Host
             addGold potGold = pot.Add<addGold>();
             potGold.GoldTextGO = pot;
             potGold.StartCalcBool = true;
+            foreach (GameObject coins in new[] { match.Player1GoldCoinsGO, match.Player2GoldCoinsGO })
+            {
+                coins.Add<addGold>().GoldTextGO = pot;
+                Animator flight = coins.Add<Animator>();
+                flight.entryState = "CoinsFly";
+                for (int i = coins == match.Player1GoldCoinsGO ? 0 : 1; i < 10; i++) flight.AddEvent("CoinsFly", 0.1f * (i + 1), "ADDGOLD");
+            }
 
             GameObject swipeMenu = Build.Make("SwipeUI", canvas);
             swipeMenu.Single("Swipe");

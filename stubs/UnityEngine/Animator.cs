@@ -14,6 +14,8 @@ namespace UnityEngine
         List<(string trigger, float seconds, string function)> events = new List<(string, float, string)>();
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public string state;
+        /// <summary>The state it plays each time its object is switched on, as Unity plays an Animator's entry state.</summary>
+        public string entryState;
         public bool applyRootMotion;
         public RuntimeAnimatorController runtimeAnimatorController;
 

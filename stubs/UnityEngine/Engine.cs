@@ -75,8 +75,11 @@ namespace UnityEngine
             if (building || root.isPrefab || !root.activeInHierarchy) return;
             foreach (GameObject go in objects.ToList())
                 if (go.transform.IsChildOf(root.transform) && go.activeInHierarchy)
+                {
                     foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
                         if (!mb.destroyed) Awake(mb);
+                    foreach (Animator a in go.components.OfType<Animator>().Where(a => a.entryState != null)) a.Play(a.entryState);
+                }
         }
 
         public static GameObject Find(string name)
