@@ -134,7 +134,7 @@ public class BuyCloth : MonoBehaviour {
 			
 				if (EarnedClothes [i] + "Store" == AvaibleCloth [Cloth_Int].GetComponent<ClothScript> ().ClothName + "Store") {
 				
-					ObscuredPrefs.SetInt ("Cloth", i);
+					ObscuredPrefs.SetInt ("Cloth", YourClothes.IndexOf (EarnedClothes [i]));
 				
 				}			
 			

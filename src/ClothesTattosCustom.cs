@@ -56,8 +56,9 @@ public class ClothesTattosCustom : MonoBehaviour
 
 		Texture Clothes = Resources.Load("Cloth/Cloth" + ObscuredPrefs.GetInt("Cloth").ToString()) as Texture;
 		PlayerMesh.GetComponent<Renderer>().materials[1].SetTexture("_MainTex",Clothes);
-		// The stored "Cloth" value is the cloth number, i.e. a position in AllAvaibleCloth.
-		ClothCounter = ObscuredPrefs.GetInt("Cloth");
+		// The stored "Cloth" value is the cloth number, i.e. a position in AllAvaibleCloth;
+		// ClothCounter is that cloth's position in AvaibleCloth.
+		ClothCounter = AvaibleCloth.IndexOf(AllAvaibleCloth[ObscuredPrefs.GetInt("Cloth")]);
 	}
 
 	public void TattosSwapLeft()

@@ -53,7 +53,7 @@ public class TotalStatsWindow : MonoBehaviour
         AccuarcyInt += SelectionBallScript.AllAvaibleBalls[SelectionBallScript.YourBallInt].GetComponent<SuperBall>().Prezission;
 
 
-        Power += SelectionBallScript.AllAvaibleBalls[SelectionBallScript.YourBallInt].GetComponent<SuperBall>().Prezission;
+        Power += SelectionBallScript.AllAvaibleBalls[SelectionBallScript.YourBallInt].GetComponent<SuperBall>().Speed;
 
         PowerText.text = "POWER: " + Power.ToString() + "%";
         AccuracyText.text = "ACCURACY: " + AccuarcyInt.ToString() + "%";

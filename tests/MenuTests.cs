@@ -150,6 +150,25 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void ClothBoughtOutOfOrderIsWornAndSwipedInTheLooks()
+    {
+        Prefs(("Gold", 5000));
+        Commands.Start("MainMenu");
+        Commands.Press("ClothShop", "BuyCloth.SwipeRight");
+        Commands.Press("ClothShop", "BuyCloth.SwipeRight");
+        Commands.Press("ClothShop", "BuyCloth.BuyClothFunc");
+        Assert.Equal(1, PlayerPrefs.GetInt("Cloth7Store"));
+        Commands.Scene("MainMenu");
+        Material cloth = Engine.FindAny("CustomPlayer").GetComponent<Renderer>().materials[1];
+        Assert.Equal("Cloth/Cloth7", cloth.textures["_MainTex"].name);
+        Commands.Press("ClothesCustom", "ClothesTattosCustom.ClothSwapLeft");
+        Assert.Equal(4, PlayerPrefs.GetInt("Cloth"));
+        Commands.Press("ClothesCustom", "ClothesTattosCustom.ClothSwapRight");
+        Commands.Press("ClothesCustom", "ClothesTattosCustom.ClothSwapRight");
+        Assert.Equal("Cloth/Cloth0", cloth.textures["_MainTex"].name);
+    }
+
+    [Fact]
     public void SpecialOffersGoRoundTheOpenOnes()
     {
         Prefs(("SpecialOffer0", 1));

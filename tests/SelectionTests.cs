@@ -27,8 +27,8 @@ public class SelectionTests : GameTest
     }
 
     [Theory]
-    [InlineData(0, 3, 6, 9)]
-    [InlineData(1, 0, 16, 18)]
+    [InlineData(0, 3, 8, 9)]
+    [InlineData(1, 0, 18, 18)]
     public void StatsAddPlayerExperienceAndBall(int player, int clothBoost, int power, int accuracy)
     {
         PlayerPrefs.SetInt("YourPlayer", player);
