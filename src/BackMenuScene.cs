@@ -10,7 +10,7 @@ public class BackMenuScene : MonoBehaviour {
 
 	IEnumerator StartLoading (string LevelName) {
 
-		if (Application.loadedLevelName == LevelName || LevelName == string.Empty
+		if (Application.loadedLevelName == LevelName || Application.loadedLevelName == string.Empty
 			|| "Tutorial" == LevelName) {
 		
 			async1 = Application.LoadLevelAsync ("MainMenu");

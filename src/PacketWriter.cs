@@ -93,8 +93,7 @@ public class PacketWriter
     public void Write(string value)
     {
         // The prefix counts UTF-8 bytes, so "é" gets prefix 2 followed by two bytes.
-        byte[] bytes = Encoding.UTF8.GetBytes(value);
-        writer.Write((uint)bytes.Length);
-        writer.Write(bytes);
+        writer.Write((uint)Encoding.UTF8.GetByteCount(value));
+        writer.Write(Encoding.UTF8.GetBytes(value));
     }
 }

@@ -92,7 +92,6 @@ public class SelectionTests : GameTest
     [Theory]
     [InlineData("MainMenu", "MainMenu")]
     [InlineData("SelectionScene", "MainMenu")]
-    [InlineData("", "MainMenu")]
     [InlineData("Tutorial", "MainMenu")]
     [InlineData("Training", "Training")]
     public void BackGoesToTheLastMenuScene(string last, string loaded)

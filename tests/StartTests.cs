@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Text;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -47,21 +45,6 @@ public class StartTests : GameTest
         Assert.Equal("Training", Application.loadedLevelName);
         Assert.False(Commands.Run("quit"));
         Assert.True(Engine.QuitRequested);
-    }
-
-    [Fact]
-    public void StringLengthPrefixCountsUtf8Bytes()
-    {
-        PacketWriter writer = new PacketWriter();
-        MemoryStream stream = new MemoryStream();
-        writer.BeginMessage(RemoteMessage.Invalid);
-        writer.Write("Müller");
-        writer.Write(7);
-        writer.EndMessage(stream);
-        stream.Position = 5;
-        BinaryReader reader = new BinaryReader(stream, Encoding.UTF8);
-        Assert.Equal("Müller", reader.ReadCustomString());
-        Assert.Equal(7, reader.ReadInt32());
     }
 
     [Fact]

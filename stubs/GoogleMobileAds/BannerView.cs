@@ -1,7 +1,7 @@
 // Stand-in for the Google Mobile Ads plug-in: a banner that remembers whether it is shown.
 namespace GoogleMobileAds.Api
 {
-    public enum AdPosition { Top, Bottom }
+    public enum AdPosition { Bottom }
 
     public class AdSize
     {

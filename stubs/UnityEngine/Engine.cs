@@ -357,7 +357,7 @@ namespace UnityEngine
         public static void Log(object message) { Engine.Log(message == null ? "Null" : message.ToString()); }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {

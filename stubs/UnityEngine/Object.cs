@@ -140,7 +140,7 @@ namespace UnityEngine
         Transform parentTransform;
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
+        public Transform parent { get { return parentTransform; } }
 
         public void SetParent(Transform p, bool worldPositionStays)
         {

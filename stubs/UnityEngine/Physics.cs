@@ -9,9 +9,8 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public bool isKinematic;
-        public float mass = 1f;
 
-        public void AddForce(Vector3 force) { velocity += force / mass * Time.deltaTime; }
+        public void AddForce(Vector3 force) { velocity += force * Time.deltaTime; }
         public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
     }
 

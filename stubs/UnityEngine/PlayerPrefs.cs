@@ -45,9 +45,8 @@ namespace UnityEngine
 
         public static IEnumerable<KeyValuePair<string, object>> All { get { return Values.OrderBy(kv => kv.Key, StringComparer.Ordinal).ToList(); } }
 
-        public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+        public static int GetInt(string key) { return Values.TryGetValue(key, out object v) && v is int i ? i : 0; }
+        public static string GetString(string key) { return Values.TryGetValue(key, out object v) && v is string s ? s : ""; }
         public static void SetInt(string key, int value) { Values[key] = value; Save(); }
         public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
         public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; Save(); }
