@@ -65,14 +65,14 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 			
 			TotalPointsText_Player1.text = TotalScoreInt2.ToString(); 
 			
-			float PercantageF = (float) HitShotsInt/(float) TotalShotsInt;
+			float PercantageF = TotalShotsInt > 0 ? (float) HitShotsInt/(float) TotalShotsInt : 0;
 			PercantageF *= 100; 
 			
 			
 			
 			TotalPointsText_Player2.text = TotalScoreInt_Player22.ToString(); 
 			
-			float PercantageF2 = (float) HitShotsInt_Player2/(float) TotalShotsInt_Player2;
+			float PercantageF2 = TotalShotsInt_Player2 > 0 ? (float) HitShotsInt_Player2/(float) TotalShotsInt_Player2 : 0;
 			PercantageF2 *= 100; 
 			
 			MultiPlayerGO.GetComponent<Matchmaker>().GameStartedBool = false; 

@@ -49,7 +49,7 @@ public class WinBoard : MonoBehaviour {
 		TotalPointsText.text = TotalScoreInt2.ToString ();
 
 		float PercantageF;
-		PercantageF = (float)HitShotsInt / (float)TotalShotsInt;
+		PercantageF = TotalShotsInt > 0 ? (float)HitShotsInt / (float)TotalShotsInt : 0;
 		PercantageF = PercantageF * 100;
 		
 		int ExperienceInt;

@@ -346,6 +346,7 @@ public class MatchTests : GameTest
         Logic.Avaible_Balls_Int = 0;
         Commands.Wait(5f);
         Assert.Equal(stage, PlayerPrefs.GetInt(stageKey));
+        Assert.Equal("0", Text("WinPercentage"));
     }
 
     [Fact]
