@@ -69,6 +69,7 @@ public class MultiPlayer_Start : MonoBehaviour {
 	public void RematchJOW()
 	{ 
 		WinboardGO.SetActive(false); 
+		WinboardGO.GetComponent<MultiPlayer_winBoard>().CalcOnce = false; 
 		IngameBorderGO.SetActive(false); 
 		GetComponent<Matchmaker>().Start_MultiPlayer_Game(); 
 		MainScriptsGO.GetComponent<StartScript>().ScoreInt = 0;

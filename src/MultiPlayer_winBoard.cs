@@ -55,7 +55,7 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 	
 	
 	int WinningInt; 
-	bool CalcOnce; 
+	public bool CalcOnce; 
 	IEnumerator ShowWinBoard()
 	{ 
 		if(CalcOnce == false)
