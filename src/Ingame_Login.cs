@@ -17,6 +17,7 @@ public class Ingame_Login : MonoBehaviour
     private bool UpdatePicOnce;
     private bool UpdateNameOnce;
     private bool once;
+    private bool SignInStarted;
     private Texture2D MyAvatar;
     public bool LoggedIN;
 
@@ -37,7 +38,7 @@ public class Ingame_Login : MonoBehaviour
                 PlayerScoreBoard_Text.text = PlayerName_Text.text;
             }
 
-            if (!UpdatePicOnce)
+            if (!UpdatePicOnce && Social.localUser.image != null)
             {
                 Texture2D texture = Social.localUser.image;
                 G_Play_Image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
@@ -55,6 +56,8 @@ public class Ingame_Login : MonoBehaviour
         {
             LoggedIN = false;
 
+            if (SignInStarted) return;
+            SignInStarted = true;
             Social.localUser.Authenticate((bool success) =>
             {
 
@@ -64,7 +67,7 @@ public class Ingame_Login : MonoBehaviour
                     PlayerScoreBoard_Text.text = PlayerName_Text.text;
 
                     Texture2D texture = Social.localUser.image;
-                    G_Play_Image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+                    if (texture != null) G_Play_Image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
                     G_Play_Image.gameObject.SetActive(true);
                     G_Play_Image.color = Color.white;
                     G_Play_Image3.sprite = G_Play_Image.sprite;
@@ -136,7 +139,7 @@ public class Ingame_Login : MonoBehaviour
                     LoggedIN = true;
 
                     Texture2D texture = Social.localUser.image;
-                    G_Play_Image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+                    if (texture != null) G_Play_Image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
                     G_Play_Image.gameObject.SetActive(true);
                     G_Play_Image.color = Color.white;
                     G_Play_Image3.sprite = G_Play_Image.sprite;
