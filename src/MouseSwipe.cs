@@ -60,6 +60,7 @@ public class MouseSwipe : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 PressedBool = true;
+                Timer = 0;
             firstPressPos = new Vector2(Input.mousePosition.x, 0);
             }
 

@@ -149,6 +149,8 @@ public class MatchTests : GameTest
     {
         Level(1);
         StartMatch();
+        Commands.Swipe(540, 300, 540, 350);
+        Commands.Wait(1f);
         Commands.Swipe(540, 300, 540, 1500);
         MouseSwipe swipe = Script<MouseSwipe>("GameLogic");
         Assert.Equal(0.78125f, swipe.SwipeHeight, 3);
