@@ -46,6 +46,7 @@ public class trajectoryCalculator : MonoBehaviour
                         trajectoryIsColliding = true; //we used this bool to avoid having an IF collider statement in a FOR loop
                         lineRendererToDrawTrajectory.SetVertexCount(i);
                     }
+                    currentPoint = calculatedPosition;
 
                 }
             }

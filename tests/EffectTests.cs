@@ -181,5 +181,8 @@ public class EffectTests : GameTest
         int count = line.lineRendererToDrawTrajectory.positions.Count;
         Assert.InRange(count, 50, 199);
         Assert.True(line.lineRendererToDrawTrajectory.positions[count - 1].y > -0.1f);
+        Build.Make("BoardUnderTheArc", new Vector3(0, 1.5f, -5)).Add<BoxCollider>().size = new Vector3(1, 0.2f, 0.2f);
+        Commands.Press("TrajectoryLine", "trajectoryCalculator.calculateTrajectory");
+        Assert.Equal(count, line.lineRendererToDrawTrajectory.positions.Count);
     }
 }
