@@ -127,7 +127,7 @@ public class OptionMenu : MonoBehaviour
     {
         ShadowsInt++;
 
-        if (ShadowsInt % 2 == 0)
+        if (ShadowsInt % 2 != 0)
         {
             Shadow_Text.text = "SHADOW OFF";
             QualitySettings.shadowDistance = 0;

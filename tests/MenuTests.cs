@@ -245,6 +245,7 @@ public class MenuTests : GameTest
         Commands.Press("Options", "OptionMenu.Shadows");
         Commands.Press("Options", "OptionMenu.FPS");
         Assert.Equal("SOUND OFF", Text("SoundText"));
+        Assert.Equal("SHADOW OFF", Text("ShadowText"));
         Assert.Equal(0f, AudioListener.volume);
         Assert.Equal("LOW QUALITY", Text("QualityText"));
         Assert.Equal(1, QualitySettings.masterTextureLimit);
