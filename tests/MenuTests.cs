@@ -135,6 +135,7 @@ public class MenuTests : GameTest
         Prefs(("Gold", 1000), ("Cloth6Store", 1), ("Cloth7Store", 1));
         Commands.Start("MainMenu");
         Assert.Equal("Accuracy: 5%", Text("ClothAccuracy"));
+        Assert.Equal("500", Text("ClothPrice"));
         Commands.Press("ClothShop", "BuyCloth.BuyClothFunc");
         Assert.Equal(1, PlayerPrefs.GetInt("Cloth5Store"));
         Assert.Equal(500, PlayerPrefs.GetInt("Gold"));
