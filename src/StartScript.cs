@@ -647,13 +647,12 @@ public class StartScript : MonoBehaviour
             //Score and Points
             TargetGO.SetActive(true);
 
-            ScoreInt = ScoreInt + PointsInt;
-
             Time.timeScale = 1;
 
             GetComponent<ShootScript>().StartNewBallDelay();
 
             PointsInt = MultiPlayer * 75 * MultiplikatorInt * ExtraPoint;
+            ScoreInt = ScoreInt + PointsInt;
 
             EarnedPointsGO.GetComponent<SendPointsBack>().Points = PointsInt;
             EarnedPointsGO.GetComponent<Text>().text = "+" + PointsInt.ToString();
@@ -766,7 +765,7 @@ public class StartScript : MonoBehaviour
                         TargetScoreEnd_Banner_Score_Text.text = ScoreInt.ToString();
 
                         //HandleExperience
-                        float ExtraPerc = (float)((float)TotalShootsStarted / (float)TotalShootsHitted);
+                        float ExtraPerc = (float)((float)TotalShootsHitted / (float)TotalShootsStarted);
                         ExtraPerc *= 100;
                         int ExperiencePointsSave = (int)((TotalShootsHitted * 50 * ExtraPerc + ScoreInt / 10) / 100);
                         int SafedExp = ObscuredPrefs.GetInt("Experience");

@@ -110,6 +110,7 @@ public class SwipeUI : MonoBehaviour {
 				case TouchPhase.Began:
 					startPos = touch.position;
 					directionChosen = false;
+					EndBool = false;
 
 					break;
 
