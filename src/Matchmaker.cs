@@ -215,7 +215,7 @@ public class Matchmaker : MonoBehaviour
         Multiplier = 0;
         MultiplierCounter = 0;
         ExtraMultiplier = 0;
-        SendNotToMuch = 3;
+        SendNotToMuch = 4;
     }
 
 

@@ -405,6 +405,9 @@ public class StartScript : MonoBehaviour
     {
         //Score Stuff
         ScoreText.text = "0";
+        NewScoreInt = 0;
+        TotalShootsStarted = 0;
+        TotalShootsHitted = 0;
         Timer = 60;
         TimerText.text = Timer.ToString();
         Timer_GameMode_Bool = true;
