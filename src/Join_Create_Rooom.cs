@@ -32,7 +32,7 @@ public class Join_Create_Rooom : RealTimeMultiplayerListener
 
     public void StartMatchMaking()
     {
-        PlayGamesPlatform.Instance.RealTime.CreateQuickGame((uint)MinOpponents, (uint)MaxOpponents, (uint)GameVariant, (RealTimeMultiplayerListener)this);
+        PlayGamesPlatform.Instance.RealTime.CreateQuickGame(MinOpponents, MaxOpponents, GameVariant, this);
     }
 
     public void OnLeftRoom()

@@ -249,28 +249,28 @@ public class Matchmaker : MonoBehaviour
 
         if (SpecialPlayerBool2 == false)
         {
-            byte[] BytesPlayer = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("YourPlayer"));
-            byte[] BytesCloth = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("Cloth"));
-            byte[] BytesGlasses = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("Glass"));
+            byte[] BytesPlayer = BitConverter.GetBytes(ObscuredPrefs.GetInt("YourPlayer"));
+            byte[] BytesCloth = BitConverter.GetBytes(ObscuredPrefs.GetInt("Cloth"));
+            byte[] BytesGlasses = BitConverter.GetBytes(ObscuredPrefs.GetInt("Glass"));
 
-            byte[] BytesHairStyle = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("HairStyle"));
-            byte[] BytesHairColor = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("HairColor"));
-            byte[] BytesBallMaterial = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("YourCurrentBall"));
-            byte[] BytesTattooID = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("Tattoos"));
-            byte[] BytesSkinID = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("Skins"));
+            byte[] BytesHairStyle = BitConverter.GetBytes(ObscuredPrefs.GetInt("HairStyle"));
+            byte[] BytesHairColor = BitConverter.GetBytes(ObscuredPrefs.GetInt("HairColor"));
+            byte[] BytesBallMaterial = BitConverter.GetBytes(ObscuredPrefs.GetInt("YourCurrentBall"));
+            byte[] BytesTattooID = BitConverter.GetBytes(ObscuredPrefs.GetInt("Tattoos"));
+            byte[] BytesSkinID = BitConverter.GetBytes(ObscuredPrefs.GetInt("Skins"));
 
-            byte[] NewScoreBytes = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().NewScoreInt);
+            byte[] NewScoreBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().NewScoreInt);
 
-            byte[] TotalShootsBytes = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
-            byte[] TotalHittsBytes = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
+            byte[] TotalShootsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
+            byte[] TotalHittsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 
-            byte[] Bytes23 = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().MultiPlayer);
-            byte[] Bytes25 = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
+            byte[] Bytes23 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+            byte[] Bytes25 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 
-            byte[] Bytes27 = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("MyLevel"));
-            byte[] Bytes28 = BitConverter.GetBytes((int)RematchInt);
+            byte[] Bytes27 = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
+            byte[] Bytes28 = BitConverter.GetBytes(RematchInt);
 
-            byte[] Bytes31 = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
+            byte[] Bytes31 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
 
             List<byte> data = new List<byte>();
 
@@ -301,21 +301,21 @@ public class Matchmaker : MonoBehaviour
             byte[] BytesGlasses = BitConverter.GetBytes(GlassesIntSpecial);
             byte[] BytesHairStyle = BitConverter.GetBytes(HairIntSpecial);
             byte[] BytesHairColor = BitConverter.GetBytes(HairColorIntSpecial);
-            byte[] BytesBallMaterial = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("YourCurrentBall"));
-            byte[] BytesTattooID = BitConverter.GetBytes((int)0);
+            byte[] BytesBallMaterial = BitConverter.GetBytes(ObscuredPrefs.GetInt("YourCurrentBall"));
+            byte[] BytesTattooID = BitConverter.GetBytes(0);
             byte[] BytesSkinID = BitConverter.GetBytes(SkinIntSpecial);
             
-            byte[] NewScoreBytes = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().NewScoreInt);
-            byte[] TotalShootsBytes = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
-            byte[] TotalHittsBytes = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
+            byte[] NewScoreBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().NewScoreInt);
+            byte[] TotalShootsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
+            byte[] TotalHittsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 
-            byte[] Bytes23 = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().MultiPlayer);
-            byte[] Bytes25 = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
+            byte[] Bytes23 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+            byte[] Bytes25 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 
-            byte[] Bytes27 = BitConverter.GetBytes((int)ObscuredPrefs.GetInt("MyLevel"));
-            byte[] Bytes28 = BitConverter.GetBytes((int)RematchInt);
+            byte[] Bytes27 = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
+            byte[] Bytes28 = BitConverter.GetBytes(RematchInt);
 
-            byte[] Bytes31 = BitConverter.GetBytes((int)GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
+            byte[] Bytes31 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
 
             List<byte> data = new List<byte>();
             data.Add(BytesPlayer[0]);

@@ -39,7 +39,7 @@ public class MouseSwipe : MonoBehaviour
     void Start()
     {
 
-        PrezisionInt = (float)ObscuredPrefs.GetInt("TotalACCURACY");
+        PrezisionInt = ObscuredPrefs.GetInt("TotalACCURACY");
 
         Prezision = (0.03f * PrezisionInt);
 

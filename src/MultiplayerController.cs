@@ -95,7 +95,7 @@ public class MultiplayerController : RealTimeMultiplayerListener
 	
 	public void StartMatchMaking()
 	{
-		PlayGamesPlatform.Instance.RealTime.CreateQuickGame(1, 1, GameVariant, this);  
+		PlayGamesPlatform.Instance.RealTime.CreateQuickGame(MinOpponents, MaxOpponents, GameVariant, this);  
 	}
 	
 	public void StartInvitationMatch()

@@ -768,7 +768,7 @@ public class StartScript : MonoBehaviour
                         TargetScoreEnd_Banner_Score_Text.text = ScoreInt.ToString();
 
                         //HandleExperience
-                        float ExtraPerc = (float)((float)TotalShootsHitted / (float)TotalShootsStarted);
+                        float ExtraPerc = (float)TotalShootsHitted / TotalShootsStarted;
                         ExtraPerc *= 100;
                         int ExperiencePointsSave = (int)((TotalShootsHitted * 50 * ExtraPerc + ScoreInt / 10) / 100);
                         int SafedExp = ObscuredPrefs.GetInt("Experience");
