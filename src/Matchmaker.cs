@@ -229,17 +229,17 @@ public class Matchmaker : MonoBehaviour
 
     public void SendUrlSecond ()
     {
-        string myString4 = PlayGamesPlatform.Instance.GetUserImageUrl();
-        byte[] MessageBytes3 = System.Text.Encoding.UTF8.GetBytes(myString4);
-        PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, MessageBytes3);
+        string ImageUrl = PlayGamesPlatform.Instance.GetUserImageUrl();
+        byte[] MessageBytes = System.Text.Encoding.UTF8.GetBytes(ImageUrl);
+        PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, MessageBytes);
     }
 
 
     public void SendContryCode ()
     {
         string MyFlag = MyFlagGO.GetComponent<CountryDetection1>().countryCode;
-        byte[] MessageBytes3 = System.Text.Encoding.UTF8.GetBytes(MyFlag);
-        PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, MessageBytes3);
+        byte[] MessageBytes = System.Text.Encoding.UTF8.GetBytes(MyFlag);
+        PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, MessageBytes);
         
     }
 
@@ -264,13 +264,13 @@ public class Matchmaker : MonoBehaviour
             byte[] TotalShootsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
             byte[] TotalHittsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 
-            byte[] Bytes23 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
-            byte[] Bytes25 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
+            byte[] MultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+            byte[] MultiplierCounterBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 
-            byte[] Bytes27 = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
-            byte[] Bytes28 = BitConverter.GetBytes(RematchInt);
+            byte[] LevelBytes = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
+            byte[] RematchBytes = BitConverter.GetBytes(RematchInt);
 
-            byte[] Bytes31 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
+            byte[] ExtraMultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
 
             List<byte> data = new List<byte>();
 
@@ -285,14 +285,14 @@ public class Matchmaker : MonoBehaviour
             data.Add(NewScoreBytes[0]);
             data.Add(TotalShootsBytes[0]);
             data.Add(TotalHittsBytes[0]);
-            data.Add(Bytes23[0]);
-            data.Add(Bytes25[0]);
-            data.Add(Bytes27[0]);
-            data.Add(Bytes28[0]);
-            data.Add(Bytes31[0]);
+            data.Add(MultiplierBytes[0]);
+            data.Add(MultiplierCounterBytes[0]);
+            data.Add(LevelBytes[0]);
+            data.Add(RematchBytes[0]);
+            data.Add(ExtraMultiplierBytes[0]);
 
-            byte[] Bytes8 = data.ToArray();
-            PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, Bytes8);
+            byte[] MessageBytes = data.ToArray();
+            PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, MessageBytes);
         }
         else
         {
@@ -309,13 +309,13 @@ public class Matchmaker : MonoBehaviour
             byte[] TotalShootsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
             byte[] TotalHittsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 
-            byte[] Bytes23 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
-            byte[] Bytes25 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
+            byte[] MultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+            byte[] MultiplierCounterBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 
-            byte[] Bytes27 = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
-            byte[] Bytes28 = BitConverter.GetBytes(RematchInt);
+            byte[] LevelBytes = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
+            byte[] RematchBytes = BitConverter.GetBytes(RematchInt);
 
-            byte[] Bytes31 = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
+            byte[] ExtraMultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
 
             List<byte> data = new List<byte>();
             data.Add(BytesPlayer[0]);
@@ -329,14 +329,14 @@ public class Matchmaker : MonoBehaviour
             data.Add(NewScoreBytes[0]);
             data.Add(TotalShootsBytes[0]);
             data.Add(TotalHittsBytes[0]);
-            data.Add(Bytes23[0]);
-            data.Add(Bytes25[0]);
-            data.Add(Bytes27[0]);
-            data.Add(Bytes28[0]);
-            data.Add(Bytes31[0]);
+            data.Add(MultiplierBytes[0]);
+            data.Add(MultiplierCounterBytes[0]);
+            data.Add(LevelBytes[0]);
+            data.Add(RematchBytes[0]);
+            data.Add(ExtraMultiplierBytes[0]);
 
-            byte[] Bytes8 = data.ToArray();
-            PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, Bytes8);
+            byte[] MessageBytes = data.ToArray();
+            PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true, MessageBytes);
             
         }
     }
