@@ -20,7 +20,7 @@ public class Matchmaker : MonoBehaviour
     public int BallInt;
     public int TattooInt;
     public string Avatar_URL2;
-    public int Target123;
+    public int Score;
     public int TotalShoots;
     public int TotalHits;
     public int Multiplier;
@@ -175,7 +175,7 @@ public class Matchmaker : MonoBehaviour
         MultiplayerController.Instance.TotalHits = 0;
         MultiplayerController.Instance.TotalShoots = 0;
 
-        MultiplayerController.Instance.Target123 = 0;
+        MultiplayerController.Instance.Score = 0;
 
         MultiplayerController.Instance.Avatar_URL2 = String.Empty;
         MultiplayerController.Instance.CharacterInt = 0;
@@ -205,11 +205,11 @@ public class Matchmaker : MonoBehaviour
         MultiplayerController.Instance.TotalHits = 0;
         MultiplayerController.Instance.TotalShoots = 0;
 
-        MultiplayerController.Instance.Target123 = 0;
+        MultiplayerController.Instance.Score = 0;
 
         GetComponent<MultiPlayer_Opponent>().ResetOpponent();
 
-        Target123 = 0;
+        Score = 0;
         TotalShoots = 0;
         TotalHits = 0;
         Multiplier = 0;
@@ -264,7 +264,7 @@ public class Matchmaker : MonoBehaviour
             byte[] TotalShootsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
             byte[] TotalHittsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 
-            byte[] MultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+            byte[] MultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().Multiplier);
             byte[] MultiplierCounterBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 
             byte[] LevelBytes = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
@@ -309,7 +309,7 @@ public class Matchmaker : MonoBehaviour
             byte[] TotalShootsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
             byte[] TotalHittsBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 
-            byte[] MultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+            byte[] MultiplierBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().Multiplier);
             byte[] MultiplierCounterBytes = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 
             byte[] LevelBytes = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
@@ -486,7 +486,7 @@ public class Matchmaker : MonoBehaviour
                 if (MultiplayerController.Instance.ConnectedBool == true)
                 {
                     FoundEnemyBool = true;
-                    Target123 = MultiplayerController.Instance.Target123;
+                    Score = MultiplayerController.Instance.Score;
                     TotalShoots = MultiplayerController.Instance.TotalShoots;
                     TotalHits = MultiplayerController.Instance.TotalHits;
                     Multiplier = MultiplayerController.Instance.Multiplier;
@@ -497,7 +497,7 @@ public class Matchmaker : MonoBehaviour
                     {
                         syncedF = 0.5f;
                         SendMessage();
-                        GetComponent<MultiPlayer_Opponent>().UpdateScore(Target123, TotalShoots, TotalHits, Multiplier, MultiplierCounter, ExtraMultiplier);
+                        GetComponent<MultiPlayer_Opponent>().UpdateScore(Score, TotalShoots, TotalHits, Multiplier, MultiplierCounter, ExtraMultiplier);
                         WasPlaying = true;
                     } 
 
@@ -524,7 +524,7 @@ public class Matchmaker : MonoBehaviour
 
                             Avatar_URL2 = MultiplayerController.Instance.Avatar_URL2;
 
-                            Target123 = MultiplayerController.Instance.Target123;
+                            Score = MultiplayerController.Instance.Score;
                             TotalShoots = MultiplayerController.Instance.TotalShoots;
                             TotalHits = MultiplayerController.Instance.TotalHits;
                             Multiplier = MultiplayerController.Instance.Multiplier;

@@ -290,12 +290,12 @@ public class MultiPlayer_Opponent : MonoBehaviour {
 	
 	public Text Add_Score_text_player2; 
 	
-	public void UpdateScore(int Target123, int ShootsStarted, int ShootsHitted, int Multiplier, int MultiplierCounter, int ExtraMultiplier)
+	public void UpdateScore(int Score, int ShootsStarted, int ShootsHitted, int Multiplier, int MultiplierCounter, int ExtraMultiplier)
 	{
 		
-		if(Target123 > OldHitPoints)
+		if(Score > OldHitPoints)
 		{
-			HitPointsDif = Target123 - OldHitPoints; 
+			HitPointsDif = Score - OldHitPoints; 
 		
 			if(HitPointsDif != 0)
 			{ 
@@ -312,7 +312,7 @@ public class MultiPlayer_Opponent : MonoBehaviour {
 			Update_P2_ScoreText(); 
 		}
 		
-		OldHitPoints = Target123; 
+		OldHitPoints = Score; 
 		
 		for(int i = Mathf.Max(MultiplierCounter, 0); i < Player2_Arrows.Length; i++)
 		{ 

@@ -74,7 +74,7 @@ public class MultiPlayer_Start : MonoBehaviour {
 		GetComponent<Matchmaker>().Start_MultiPlayer_Game(); 
 		MainScriptsGO.GetComponent<StartScript>().ScoreInt = 0;
 		
-		MainScriptsGO.GetComponent<StartScript>().MultiPlayer = 0; 
+		MainScriptsGO.GetComponent<StartScript>().Multiplier = 0; 
 		
 		MainScriptsGO.GetComponent<StartScript>().MultiplierCounter = 0;
 		

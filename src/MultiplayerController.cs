@@ -33,7 +33,7 @@ public class MultiplayerController : RealTimeMultiplayerListener
 	
 	public string Avatar_URL2; 
 	
-	public int Target123; 
+	public int Score; 
 	public int TotalShoots; 
 	public int TotalHits; 
 	
@@ -131,7 +131,7 @@ public class MultiplayerController : RealTimeMultiplayerListener
 		Multiplier = 0; 
 		TotalHits = 0; 
 		TotalShoots = 0;
-		Target123 = 0; 
+		Score = 0; 
 		
 		Avatar_URL2 = string.Empty; 
 		
@@ -241,7 +241,7 @@ public class MultiplayerController : RealTimeMultiplayerListener
 			
 			
 			
-			Target123 = data[8]; 
+			Score = data[8]; 
 			
 			TotalShoots = data[9]; 
 			

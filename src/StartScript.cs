@@ -35,7 +35,7 @@ public class StartScript : MonoBehaviour
     public List<GameObject> RemovedSpawnPoints = new List<GameObject>();
     public List<GameObject> RemovedTargetPoints = new List<GameObject>();
     public float Prezision;
-    public int Shoots_Started, ShootsHitted, MultiPlayer, MultiplierCounter;
+    public int Shoots_Started, ShootsHitted, Multiplier, MultiplierCounter;
     public GameObject IceTimeGO;
     public GameObject[] MultiPlayerProgress;
     public Text MultiPlayerText;
@@ -368,8 +368,8 @@ public class StartScript : MonoBehaviour
                 Player2StartRotation = Player2_Start.transform.eulerAngles;
             }
 
-            MultiPlayer = 1;
-            MultiPlayerText.text = "x" + MultiPlayer.ToString();
+            Multiplier = 1;
+            MultiPlayerText.text = "x" + Multiplier.ToString();
 
             if (GameMode == 2)
             {
@@ -383,8 +383,8 @@ public class StartScript : MonoBehaviour
                     ObscuredPrefs.SetInt("TargetSafeMultiplier", 1);
                     Multi = 1;
                 }
-                MultiPlayer = Multi;
-                MultiPlayerText.text = "x" + MultiPlayer.ToString();
+                Multiplier = Multi;
+                MultiPlayerText.text = "x" + Multiplier.ToString();
 
                 int Counter = ObscuredPrefs.GetInt("TargetSafeMultiplierCounter");
                 MultiplierCounter = Counter;
@@ -418,8 +418,8 @@ public class StartScript : MonoBehaviour
             Fans[i].SetActive(false);
         }
 
-        MultiPlayer = 1;
-        MultiPlayerText.text = "x" + MultiPlayer.ToString();
+        Multiplier = 1;
+        MultiPlayerText.text = "x" + Multiplier.ToString();
     }
 
     public void StartGame2()
@@ -436,8 +436,8 @@ public class StartScript : MonoBehaviour
                 ObscuredPrefs.SetInt("TargetSafeMultiplier", 1);
                 Multi = 1;
             }
-            MultiPlayer = Multi;
-            MultiPlayerText.text = "x" + MultiPlayer.ToString();
+            Multiplier = Multi;
+            MultiPlayerText.text = "x" + Multiplier.ToString();
 
             int Counter = ObscuredPrefs.GetInt("TargetSafeMultiplierCounter");
             MultiplierCounter = Counter;
@@ -453,8 +453,8 @@ public class StartScript : MonoBehaviour
         }
         else
         {
-            MultiPlayer = 1;
-            MultiPlayerText.text = "x" + MultiPlayer.ToString();
+            Multiplier = 1;
+            MultiPlayerText.text = "x" + Multiplier.ToString();
             ScoreText.text = "0";
         }
         StartBool = true;
@@ -537,8 +537,8 @@ public class StartScript : MonoBehaviour
             if (MultiplierCounter > 5)
             {
                 MultiplierCounter = 0;
-                MultiPlayer++;
-                MultiPlayerText.text = "x" + MultiPlayer.ToString();
+                Multiplier++;
+                MultiPlayerText.text = "x" + Multiplier.ToString();
                 if (GameMode != 2)
                 {
 
@@ -607,7 +607,7 @@ public class StartScript : MonoBehaviour
 
             if (DistanceToHitter <= 8)
             {
-                PointsInt = MultiPlayer * 25 * MultiplikatorInt * ExtraPoint;
+                PointsInt = Multiplier * 25 * MultiplikatorInt * ExtraPoint;
                 if (GameMode == 100)
                 {
                     NewScoreInt += 1;
@@ -616,7 +616,7 @@ public class StartScript : MonoBehaviour
 
             if (DistanceToHitter > 8 && DistanceToHitter < 15)
             {
-                PointsInt = MultiPlayer * 50 * MultiplikatorInt * ExtraPoint;
+                PointsInt = Multiplier * 50 * MultiplikatorInt * ExtraPoint;
                 if (GameMode == 100)
                 {
                     NewScoreInt += 2;
@@ -625,7 +625,7 @@ public class StartScript : MonoBehaviour
 
             if (DistanceToHitter >= 15)
             {
-                PointsInt = MultiPlayer * 75 * MultiplikatorInt * ExtraPoint;
+                PointsInt = Multiplier * 75 * MultiplikatorInt * ExtraPoint;
                 if (GameMode == 100)
                 {
                     NewScoreInt += 3;
@@ -654,7 +654,7 @@ public class StartScript : MonoBehaviour
 
             GetComponent<ShootScript>().StartNewBallDelay();
 
-            PointsInt = MultiPlayer * 75 * MultiplikatorInt * ExtraPoint;
+            PointsInt = Multiplier * 75 * MultiplikatorInt * ExtraPoint;
             ScoreInt = ScoreInt + PointsInt;
 
             EarnedPointsGO.GetComponent<SendPointsBack>().Points = PointsInt;
@@ -714,7 +714,7 @@ public class StartScript : MonoBehaviour
     {
         //Score and Points
         int ExtraPoints = 75;
-        ExtraPoints = ExtraPoints * MultiPlayer;
+        ExtraPoints = ExtraPoints * Multiplier;
 
 
         //Earned Points Handler
@@ -972,8 +972,8 @@ public class StartScript : MonoBehaviour
                             TargetInt = 0;
                             ObscuredPrefs.SetFloat("FinishedTargetMode", 1);
                             ObscuredPrefs.SetInt("TargetScoreStage", TargetInt);
-                            MultiPlayer = 0;
-                            ObscuredPrefs.SetInt("TargetSafeMultiplier", MultiPlayer);
+                            Multiplier = 0;
+                            ObscuredPrefs.SetInt("TargetSafeMultiplier", Multiplier);
                             MultiplierCounter = 0;
                             ObscuredPrefs.SetInt("TargetSafeMultiplierCounter", MultiplierCounter);
 
@@ -1257,7 +1257,7 @@ public class StartScript : MonoBehaviour
                 StageInt++;
                 ObscuredPrefs.SetInt("TargetScoreStage", StageInt);
 
-                ObscuredPrefs.SetInt("TargetSafeMultiplier", MultiPlayer);
+                ObscuredPrefs.SetInt("TargetSafeMultiplier", Multiplier);
                 ObscuredPrefs.SetInt("TargetSafeMultiplierCounter", MultiplierCounter);
                 ObscuredPrefs.SetInt("TargetSafedScore", ScoreInt);
 
@@ -1479,8 +1479,8 @@ public class StartScript : MonoBehaviour
 
         if (GameMode != 2)
         {
-            MultiPlayer = 1;
-            MultiPlayerText.text = "x" + MultiPlayer.ToString();
+            Multiplier = 1;
+            MultiPlayerText.text = "x" + Multiplier.ToString();
             MultiplierCounter = 0;
         }
 

@@ -241,7 +241,7 @@ public class MatchTests : GameTest
         Level(3);
         StartMatch();
         while (Logic.TotalShootsHitted < 6) Straight();
-        Assert.Equal(2, Logic.MultiPlayer);
+        Assert.Equal(2, Logic.Multiplier);
         Assert.Equal("x2", Text("MultiplierText"));
         Assert.Equal("2", Text("KeeperLevelText"));
         Assert.Equal(2, Script<projectileTargeter>("Ball").GoalKeeperlevelInt);
@@ -256,7 +256,7 @@ public class MatchTests : GameTest
         Commands.Wait(3.1f);
         Logic.Timer = 100;
         while (Logic.TotalShootsHitted < 6) Straight();
-        Assert.Equal(2, Logic.MultiPlayer);
+        Assert.Equal(2, Logic.Multiplier);
         Assert.Equal(1, Logic.GoalKeeperLevel);
     }
 
@@ -373,7 +373,7 @@ public class MatchTests : GameTest
         Level(2, ("NoStartBanner", 1), ("TargetScoreStage", stage));
         Commands.Wait(3.1f);
         Logic.ScoreInt = score;
-        Logic.MultiPlayer = 3;
+        Logic.Multiplier = 3;
         Logic.Timer = -1;
         Commands.Wait(2.5f);
         Assert.Equal(button, Text("BannerButton"));
