@@ -8,73 +8,73 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// </summary>
 public class GlobalExpScript : MonoBehaviour {
 
-	private string GoldString;
-	private int StringINt;
-	private string showGold;
+	private string ExpString;
+	private int ExpLength;
+	private string showExp;
 	
 	void Start()
 	{
 
-		int Gold = ObscuredPrefs.GetInt("Experience");
+		int Exp = ObscuredPrefs.GetInt("Experience");
 		
-		GoldString = Gold.ToString();
+		ExpString = Exp.ToString();
 		
-		StringINt = GoldString.Length;
+		ExpLength = ExpString.Length;
 			
-		for (int i = 0; i < GoldString.Length; i++)
+		for (int i = 0; i < ExpString.Length; i++)
 		{
 			
-			// showGold starts null, and string concatenation treats that as empty.
-			showGold += GoldString[i];
+			// showExp starts null, and string concatenation treats that as empty.
+			showExp += ExpString[i];
 			
-			if (StringINt == 4 && i == 0)
+			if (ExpLength == 4 && i == 0)
 			{
-				showGold += ".";
+				showExp += ".";
 			}
 			
-			if (StringINt == 5 && i == 1)
+			if (ExpLength == 5 && i == 1)
 			{
 				
-				showGold += ".";
+				showExp += ".";
 			}
 			
-			if (StringINt == 6 && i == 2)
+			if (ExpLength == 6 && i == 2)
 			{
-				showGold += ".";
+				showExp += ".";
 			}
 			
-			if (StringINt == 7)
+			if (ExpLength == 7)
 			{
 				if (i == 0)
 				{
-					showGold += ".";
+					showExp += ".";
 				}
 					
 				
 				if (i == 3)
 				{
-					showGold += ".";
+					showExp += ".";
 				}
 				
 			}
 			
 			
-			if (StringINt == 8) 
+			if (ExpLength == 8) 
 			{
 				if (i == 1)
 				{
-					showGold += ".";
+					showExp += ".";
 				}
 					
 				if (i == 4)
 				{
-					showGold += ".";
+					showExp += ".";
 				}
 				
 			}
 			
 		}
 		
-		this.GetComponent<Text>().text = showGold;
+		this.GetComponent<Text>().text = showExp;
 	}
 }

@@ -128,18 +128,18 @@ public class MouseSwipe : MonoBehaviour
                     var dir = (StartPoint - currentPoint);
                     dir.Normalize();
 
-                    float amputation = (Ball.GetComponent<Rigidbody>().velocity.z / 15) * -1;
+                    float SpeedFactor = (Ball.GetComponent<Rigidbody>().velocity.z / 15) * -1;
 
 
                     NotMore = dir.x + dir.y;
 
                     if (dir.y > 0)
                     {
-                        Ball.GetComponent<Rigidbody>().AddForce(new Vector3(dir.x, dir.y * -1, 0) * (Prezision + 4.35f) * amputation);
+                        Ball.GetComponent<Rigidbody>().AddForce(new Vector3(dir.x, dir.y * -1, 0) * (Prezision + 4.35f) * SpeedFactor);
                     }
                     else
                     {
-                        Ball.GetComponent<Rigidbody>().AddForce(new Vector3(dir.x, 0, 0) * (Prezision + 4.35f) * amputation);
+                        Ball.GetComponent<Rigidbody>().AddForce(new Vector3(dir.x, 0, 0) * (Prezision + 4.35f) * SpeedFactor);
                     }
                 }
             }

@@ -151,9 +151,9 @@ public class MultiplayerController : RealTimeMultiplayerListener
 	
 	public void OnPeersConnected(string[] participantIds)
 	{
-		foreach(string sharepartic in participantIds)
+		foreach(string participantId in participantIds)
 		{
-			if(sharepartic == Social.localUser.id)
+			if(participantId == Social.localUser.id)
 			{ 
 				IDisconnectedBool = true; 
 			}
@@ -172,9 +172,9 @@ public class MultiplayerController : RealTimeMultiplayerListener
 	
 	public void OnPeersDisconnected(string[] participantIds)
 	{
-		foreach(string sharepartic in participantIds)
+		foreach(string participantId in participantIds)
 		{
-			if(sharepartic == Social.localUser.id)
+			if(participantId == Social.localUser.id)
 			{ 
 				IDisconnectedBool = true; 
 			}

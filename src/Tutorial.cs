@@ -14,7 +14,7 @@ public class Tutorial : MonoBehaviour {
 	
 		Stage = 0;
 
-		StartCoroutine(myEnum());
+		StartCoroutine(Slideshow());
 
 	}
 
@@ -22,7 +22,7 @@ public class Tutorial : MonoBehaviour {
 	/// Needs at least three entries in every array, and Texts, AnimationGO and CounterText must be
 	/// at least as long as Pictures.
 	/// </summary>
-	IEnumerator myEnum(){
+	IEnumerator Slideshow(){
 		
 		//Just a For Loop
 		for (int i=0; i<Pictures.Length; i++) {
@@ -85,7 +85,7 @@ public class Tutorial : MonoBehaviour {
 
 			yield return new WaitForSeconds(3f);
 			
-			StartCoroutine(myEnum());
+			StartCoroutine(Slideshow());
 
 		}
 		

@@ -66,7 +66,7 @@ public class WeatherScript : MonoBehaviour {
 
 			}
 
-			int theID2 = ObscuredPrefs.GetInt ("YourPlayer");
+			int YourPlayerInt = ObscuredPrefs.GetInt ("YourPlayer");
 
 
 			for (int a=0; a < DayGOs.Length; a++) {
@@ -139,9 +139,9 @@ public class WeatherScript : MonoBehaviour {
 				}
 
 	
-			int theID2 = ObscuredPrefs.GetInt ("YourPlayer");
+			int YourPlayerInt = ObscuredPrefs.GetInt ("YourPlayer");
 			// YourPlayer indexes Cloth_Material, so it must be below the array length.
-			Cloth_Material [theID2].color = Color.gray;
+			Cloth_Material [YourPlayerInt].color = Color.gray;
 		}
 
 

@@ -69,12 +69,12 @@ public class WinBoard : MonoBehaviour {
 		
 		if (GameMode == 1) {
 
-			int GettStageInt = ObscuredPrefs.GetInt("TimeAttackStage");
+			int StageInt = ObscuredPrefs.GetInt("TimeAttackStage");
 			int CalcTargetScoreInt;
-			CalcTargetScoreInt = 5000 + (GettStageInt  * 500);
+			CalcTargetScoreInt = 5000 + (StageInt  * 500);
 			if (TotalScoreInt2 > CalcTargetScoreInt) {
-				GettStageInt += 1;
-				ObscuredPrefs.SetInt("TimeAttackStage", GettStageInt);
+				StageInt += 1;
+				ObscuredPrefs.SetInt("TimeAttackStage", StageInt);
 			}
 
 			int OldHighScore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
@@ -89,9 +89,9 @@ public class WinBoard : MonoBehaviour {
 
 
 		if (GameMode == 2) {
-			int GettStageInt = ObscuredPrefs.GetInt("TargetScoreStage");
+			int StageInt = ObscuredPrefs.GetInt("TargetScoreStage");
 			float CalcTargetScoreInt;
-			CalcTargetScoreInt = 300 * GettStageInt *10 / 5 *GettStageInt;
+			CalcTargetScoreInt = 300 * StageInt *10 / 5 *StageInt;
 			
 
 			int GetRoundNumber = (int)(CalcTargetScoreInt / 100);
@@ -110,12 +110,12 @@ public class WinBoard : MonoBehaviour {
 		}
 
 		if (GameMode == 3) {
-			int GettStageInt = ObscuredPrefs.GetInt("ArcadeModeStage");
+			int StageInt = ObscuredPrefs.GetInt("ArcadeModeStage");
 			int CalcTargetScoreInt;
-			CalcTargetScoreInt = 5000 + (GettStageInt  * 500);
+			CalcTargetScoreInt = 5000 + (StageInt  * 500);
 			if (TotalScoreInt2 > CalcTargetScoreInt) {
-				GettStageInt += 1;
-				ObscuredPrefs.SetInt("ArcadeModeStage", GettStageInt);
+				StageInt += 1;
+				ObscuredPrefs.SetInt("ArcadeModeStage", StageInt);
 			}	
 			
 			int OldHighScore = ObscuredPrefs.GetInt("HighscoreArcade");
@@ -127,12 +127,12 @@ public class WinBoard : MonoBehaviour {
 		}
 
 		if (GameMode == 4) {
-			int GettStageInt = ObscuredPrefs.GetInt("ExpertModeStage");
+			int StageInt = ObscuredPrefs.GetInt("ExpertModeStage");
 			int CalcTargetScoreInt;
-			CalcTargetScoreInt = 1000 + (GettStageInt  * 500);
+			CalcTargetScoreInt = 1000 + (StageInt  * 500);
 			if (TotalScoreInt2 > CalcTargetScoreInt) {
-				GettStageInt += 1;
-				ObscuredPrefs.SetInt("ExpertModeStage", GettStageInt);
+				StageInt += 1;
+				ObscuredPrefs.SetInt("ExpertModeStage", StageInt);
 			}	
 			
 			int OldHighScore = ObscuredPrefs.GetInt("HighscoreExpert");
@@ -216,10 +216,10 @@ public class WinBoard : MonoBehaviour {
 		}
 
 		if (GameMode == 2 && GotItBool == true) {
-			int GettStageInt = ObscuredPrefs.GetInt("TargetScoreStage");
+			int StageInt = ObscuredPrefs.GetInt("TargetScoreStage");
 
 
-			if (GettStageInt == 10) {
+			if (StageInt == 10) {
 				float Gold;
 				Gold = 10;
 
@@ -230,7 +230,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 20) {
+			if (StageInt == 20) {
 				float Gold;
 				Gold = 20;
 
@@ -241,7 +241,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 30) {
+			if (StageInt == 30) {
 				float Gold;
 				Gold = 40;
 				
@@ -252,7 +252,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 40) {
+			if (StageInt == 40) {
 				float Gold;
 				Gold = 80;
 				
@@ -263,7 +263,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			}
 
-			if (GettStageInt == 50) {
+			if (StageInt == 50) {
 				float Gold;
 				Gold = 160;
 				
@@ -274,7 +274,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 60) {
+			if (StageInt == 60) {
 				float Gold;
 				Gold = 320;
 				
@@ -285,7 +285,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 70) {
+			if (StageInt == 70) {
 				float Gold;
 				Gold = 640;
 				
@@ -296,7 +296,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			}
 
-			if (GettStageInt == 80) {
+			if (StageInt == 80) {
 				float Gold;
 				Gold = 1280;
 				
@@ -307,7 +307,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 90) {
+			if (StageInt == 90) {
 				float Gold;
 				Gold = 2560;
 				
@@ -318,7 +318,7 @@ public class WinBoard : MonoBehaviour {
 				ObscuredPrefs.SetInt("Gold", getGold);
 			} 
 
-			if (GettStageInt == 100) {
+			if (StageInt == 100) {
 				float Gold;
 				Gold = 5120;
 				

@@ -332,12 +332,12 @@ public class projectileTargeter : MonoBehaviour
         Recalc();
     }
 
-    private IEnumerator PlayGoalKeeperAnimationOnTime(string AnimationName, int IntergerInt)
+    private IEnumerator PlayGoalKeeperAnimationOnTime(string AnimationName, int PointIndex)
     {
         if (PowerShotBool2 == false)
         {
-            int RandomRnage = UnityEngine.Random.Range(0, 1000);
-            if (250 + RandomRnage > 100 * GoalKeeperlevelInt)
+            int RandomRange = UnityEngine.Random.Range(0, 1000);
+            if (250 + RandomRange > 100 * GoalKeeperlevelInt)
             {
 
                 IKoffBool = true;
@@ -370,7 +370,7 @@ public class projectileTargeter : MonoBehaviour
 
 
 
-            float GetX_Dif = GoalKeeperGO.transform.position.x - trajectoryPoints[IntergerInt - 1].x;
+            float GetX_Dif = GoalKeeperGO.transform.position.x - trajectoryPoints[PointIndex - 1].x;
 
             if (GetX_Dif >= -1)
             {
