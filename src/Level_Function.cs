@@ -17,10 +17,7 @@ public class Level_Function : MonoBehaviour
         {
             if (i != 0)
             {
-                float Temp = LevelEXP[i - 1];
-                float Add = Temp * 1.05f;
-
-                LevelEXP.Add(Add);
+                LevelEXP.Add(LevelEXP[i - 1] * 1.05f);
             }
 
             else

@@ -7,9 +7,6 @@ public class SlowDownGoalKeeper : MonoBehaviour
     public PlaySingleSound Single;
     private void OnTriggerEnter(Collider other)
     {
-        Vector3 awayFromC1 = PlayerGO.transform.position - this.transform.position;
-        Vector3 reflectDirection = Vector3.Reflect(awayFromC1, awayFromC1 * -1);
-
         if (other.gameObject.layer == 10)
         {
             if (other.gameObject.name == "Ball")
